@@ -37,8 +37,7 @@ namespace Test
 			Employee item = new Employee();
 			item.LastName = Guid.NewGuid().ToString().Substring(0, 10);
 			item.FirstName = Guid.NewGuid().ToString().Substring(0, 10);
-			int actual = 0;
-			actual = target.InsertWithParameterClass(item);
+			int actual = target.InsertWithParameterClass(item);
 			Assert.AreNotEqual(0, actual);
 			Employee oldItem = target.QueryWithParameterClassForObject(item);
 			Assert.IsNotNull(oldItem);
@@ -56,8 +55,7 @@ namespace Test
 			Employee item = new Employee();
 			item.LastName = Guid.NewGuid().ToString().Substring(0, 10);
 			item.FirstName = Guid.NewGuid().ToString().Substring(0, 10);
-			int actual = 0;
-			actual = target.InsertWithParameterMap1(item);
+			int actual = target.InsertWithParameterMap1(item);
 			Assert.AreNotEqual(0, actual);
 			Employee oldItem = target.QueryWithParameterClassForObject(item);
 			Assert.IsNotNull(oldItem);
@@ -75,8 +73,7 @@ namespace Test
 			Employee item = new Employee();
 			item.LastName = Guid.NewGuid().ToString().Substring(0, 10);
 			item.FirstName = Guid.NewGuid().ToString().Substring(0, 10);
-			int actual = 0;
-			actual = target.InsertWithParameterMap2(item);
+			int actual = target.InsertWithParameterMap2(item);
 			Assert.AreNotEqual(0, actual);
 			Employee oldItem = target.QueryWithParameterClassForObject(item);
 			Assert.IsNotNull(oldItem);
@@ -94,8 +91,7 @@ namespace Test
 			Employee item = new Employee();
 			item.LastName = Guid.NewGuid().ToString().Substring(0, 10);
 			item.FirstName = Guid.NewGuid().ToString().Substring(0, 10);
-			int actual = 0;
-			actual = target.InsertWithParameterMap3(item);
+			int actual = target.InsertWithParameterMap3(item);
 			Assert.AreNotEqual(0, actual);
 			Employee oldItem = target.QueryWithParameterClassForObject(item);
 			Assert.IsNotNull(oldItem);
@@ -113,8 +109,7 @@ namespace Test
 			Employee item = new Employee();
 			item.LastName = Guid.NewGuid().ToString().Substring(0, 10);
 			item.FirstName = Guid.NewGuid().ToString().Substring(0, 10);
-			int actual = 0;
-			actual = target.InsertWithProcdure(item);
+			int actual = target.InsertWithProcdure(item);
 			Assert.AreNotEqual(0, actual);
 			item.EmployeeID = actual;
 			Employee oldItem = target.QueryWithParameterClassForObject(item);
